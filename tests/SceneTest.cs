@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one global scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on an empty scene with a camera at the origin (100 pixels a unit); the helpers
+/// build objects as a designer would and play frames while moving the pointer as a player would.
+/// </summary>
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Application.LoadLevel("test");
+		Input.mouseHeld = false;
+		Host.Frame();
+		Make("camera", 0, 0).AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+	}
+
+	protected static GameObject Make(string name, float x, float y, GameObject parent = null)
+	{
+		GameObject g = new GameObject(name);
+		if (parent != null)
+			g.transform.parent = parent.transform;
+		g.transform.position = new Vector3(x, y, 0);
+		return g;
+	}
+
+	/// <summary>An object with a square collider of the given side.</summary>
+	protected static GameObject Box(string name, float x, float y, float side = 1, bool trigger = false, GameObject parent = null)
+	{
+		GameObject g = Make(name, x, y, parent);
+		BoxCollider2D box = g.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(side, side);
+		box.isTrigger = trigger;
+		return g;
+	}
+
+	protected static SpriteRenderer Sprite(GameObject g, int width = 4, int height = 4, Color color = default(Color))
+	{
+		Texture2D tex = new Texture2D(width, height);
+		for (int i = 0; i < width * height; i++)
+			tex.SetPixel(i % width, i / width, color);
+		SpriteRenderer sr = g.AddComponent<SpriteRenderer>();
+		sr.sprite = UnityEngine.Sprite.Create(tex, new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f));
+		return sr;
+	}
+
+	protected static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+			Host.Frame();
+	}
+
+	protected static void Seconds(float seconds)
+	{
+		Frames((int)(seconds / 0.02f) + 1);
+	}
+
+	protected static void Point(float x, float y, bool held = true)
+	{
+		Input.mousePosition = new Vector3(x * 100 + 500, y * 100 + 500, 0);
+		Input.mouseHeld = held;
+	}
+
+	protected static void Click(float x, float y)
+	{
+		Point(x, y);
+		Host.Frame();
+		Point(x, y, false);
+		Host.Frame();
+	}
+}
