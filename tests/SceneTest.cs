@@ -37,6 +37,21 @@ public abstract class SceneTest
 		return g;
 	}
 
+	/// <summary>A prefab, kept under an inactive holder and tagged "par" so that its copies can be counted.</summary>
+	protected static GameObject Prefab(string name)
+	{
+		GameObject holder = Make("prefabs", 0, 0);
+		holder.SetActive(false);
+		GameObject prefab = Make(name, 0, 0, holder);
+		prefab.tag = "par";
+		return prefab;
+	}
+
+	protected static int Copies()
+	{
+		return GameObject.FindGameObjectsWithTag("par").Length;
+	}
+
 	protected static SpriteRenderer Sprite(GameObject g, int width = 4, int height = 4, Color color = default(Color))
 	{
 		Texture2D tex = new Texture2D(width, height);
