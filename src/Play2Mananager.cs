@@ -58,10 +58,22 @@ public class Play2Mananager : MonoBehaviour {
 
 	bool CheckPerG(GameObject go ,ACTIONTYPE action)
 	{
-		// Only SpriteNotNUll and ObjectActive are handled; every other action reports not done.
+		// Each action holds when the paired object is in that state; otherwise it reports not done.
 		SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
 		switch(action)
 		{
+			case ACTIONTYPE.SpriteRenderIsActive:
+				if(sr.enabled)
+				{
+					return true;
+				}
+				break;
+			case ACTIONTYPE.SpriteRenderIsDisactive:
+				if(!sr.enabled)
+				{
+					return true;
+				}
+				break;
 			case ACTIONTYPE.SpriteNotNUll:
 				if(sr.sprite!=null)
 				{
