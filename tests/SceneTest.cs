@@ -62,6 +62,14 @@ public abstract class SceneTest
 		return sr;
 	}
 
+	/// <summary>A tool in the bar at the bottom of the screen.</summary>
+	protected static ItemS Item(string name, float x)
+	{
+		GameObject item = Box(name, x, -4);
+		Sprite(item);
+		return item.AddComponent<ItemS>();
+	}
+
 	protected static void Frames(int count)
 	{
 		for (int i = 0; i < count; i++)

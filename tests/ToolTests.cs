@@ -22,6 +22,44 @@ public class ToolTests : SceneTest
 	}
 
 	[Fact]
+	public void PickingAToolMakesItTheCursorPlaysItsIntroAndLiftsIt()
+	{
+		GameObject cursor = Make("cursor", 0, 0);
+		SwipeGameManager.currentMouse = cursor;
+		ItemS soap = Item("soap", -2);
+		soap.myS = Make("soapHint", 0, 0);
+		soap.myS.SetActive(false);
+		soap.gameObject.AddComponent<SwipeGroupButton>();
+		ItemS brush = Item("brush", 2);
+		brush.DirectUse = true;
+		brush.myMouse = Make("brushCursor", 0, 0);
+		brush.myS = Make("brushHint", 0, 0);
+		brush.myIntroSound = new AudioClip();
+		brush.myMC = Make("music", 0, 0).AddComponent<AudioSource>();
+		Frames(1);
+
+		Click(-2, -4);
+		Assert.False(cursor.activeSelf);
+		Assert.Null(SwipeGameManager.currentMouse);
+		Assert.True(soap.myS.activeSelf);
+		Click(2, -4);
+		Assert.Same(brush.myMouse, SwipeGameManager.currentMouse);
+		Assert.Same(brush.myIntroSound, brush.myMC.clip);
+		Assert.True(brush.myMC.isPlaying);
+		float lifted = brush.transform.position.y;
+		Frames(10);
+		Assert.InRange(lifted, -3.6f, -3.3f);
+		Assert.InRange(brush.transform.position.y, lifted + 0.01f, -3.3f);
+
+		brush.ResetStages();
+		brush.canPress = false;
+		Frames(2);
+		Assert.Equal(new Vector3(2, -4, 0), brush.transform.position);
+		Assert.Equal(Color.gray, brush.GetComponent<SpriteRenderer>().color);
+		Assert.False(brush.collider2D.enabled);
+	}
+
+	[Fact]
 	public void TappingAMakeupItemOpensItsDialogAndPutsTheCursorAway()
 	{
 		GameObject cursor = Make("cursor", 0, 0);

@@ -14,13 +14,6 @@ public class TraceTests : SceneTest
 		return thing;
 	}
 
-	static ItemS Item(string name, float x)
-	{
-		GameObject item = Box(name, x, -4);
-		Sprite(item);
-		return item.AddComponent<ItemS>();
-	}
-
 	static void Trace(float fromX, float toX)
 	{
 		for (int i = 0; i <= 40; i++)
