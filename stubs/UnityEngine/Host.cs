@@ -173,11 +173,22 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs a coroutine to its next yield: null waits a frame, WaitForSeconds its time.</summary>
+		/// <summary>
+		/// Runs a coroutine to its next yield: null waits a frame, WaitForSeconds its time. One that throws is
+		/// logged and ends, as in Unity.
+		/// </summary>
 		static bool Step(Timer t)
 		{
-			if (!t.routine.MoveNext())
+			try
+			{
+				if (!t.routine.MoveNext())
+					return false;
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine(t.behaviour.GetType().Name + ": " + e);
 				return false;
+			}
 			WaitForSeconds wait = t.routine.Current as WaitForSeconds;
 			t.at = Time.now + (wait == null ? 0 : wait.seconds);
 			t.frame = frame;
