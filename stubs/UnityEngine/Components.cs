@@ -120,10 +120,9 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public Color startColor = Color.white;
-		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class Animator : Behaviour
