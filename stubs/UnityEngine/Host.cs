@@ -144,9 +144,7 @@ namespace UnityEngine
 		internal static void Schedule(MonoBehaviour b, string method, IEnumerator routine, float time, float repeat)
 		{
 			Timer t = new Timer { behaviour = b, method = method, routine = routine, at = Time.now + time, repeat = repeat };
-			if (routine == null)
-				timers.Add(t);
-			else if (Step(t))
+			if (routine == null || Step(t))
 				timers.Add(t);
 		}
 
