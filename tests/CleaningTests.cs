@@ -20,17 +20,11 @@ public class CleaningTests : SceneTest
 		return dust.GetComponent<SpriteRenderer>().sprite.texture.GetPixels().Count(c => c.a > 0.02f);
 	}
 
-	/// <summary>Moves the held pointer across a row of the dirt (the brush sits R/2 pixels below and left of it).</summary>
+	/// <summary>Strokes a row of the dirt (the brush sits R/2 pixels below and left of the pointer).</summary>
 	static void Stroke(CanEraseable dust, float dy)
 	{
 		Vector3 at = dust.transform.position;
-		for (float x = -0.9f; x <= 0.9f; x += 0.05f)
-		{
-			Point(at.x + x, at.y + dy);
-			Frames(1);
-		}
-		Point(at.x + 0.9f, at.y + dy, false);
-		Frames(1);
+		Sweep(at.x - 0.9f, at.x + 0.9f, at.y + dy);
 	}
 
 	static void Rub(CanEraseable dust)

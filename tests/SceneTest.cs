@@ -87,6 +87,18 @@ public abstract class SceneTest
 		Input.mouseHeld = held;
 	}
 
+	/// <summary>Holds the pointer along a row from x0 to x1 in 40 frames, then lets go.</summary>
+	protected static void Sweep(float x0, float x1, float y)
+	{
+		for (int i = 0; i <= 40; i++)
+		{
+			Point(x0 + (x1 - x0) * i / 40, y);
+			Frames(1);
+		}
+		Point(x1, y, false);
+		Frames(1);
+	}
+
 	protected static void Click(float x, float y)
 	{
 		Point(x, y);

@@ -14,17 +14,6 @@ public class TraceTests : SceneTest
 		return thing;
 	}
 
-	static void Trace(float fromX, float toX)
-	{
-		for (int i = 0; i <= 40; i++)
-		{
-			Point(fromX + (toX - fromX) * i / 40, 0);
-			Frames(1);
-		}
-		Point(toX, 0, false);
-		Frames(1);
-	}
-
 	[Fact]
 	public void TracingEachShapeThroughItsCheckpointsInOrderWinsTheStep()
 	{
@@ -57,11 +46,11 @@ public class TraceTests : SceneTest
 		Seconds(1);
 		Assert.NotEqual(first, star.GetComponent<SpriteRenderer>().sprite);
 
-		Trace(2, -2);
+		Sweep(2, -2, 0);
 		Assert.True(star != null);
 		Assert.False(reward.activeSelf);
 		Assert.Equal(new Vector3(-2, 0, 0), manager.touchPar.transform.position);
-		Trace(-2, 2);
+		Sweep(-2, 2, 0);
 		Assert.True(star == null);
 		Assert.True(reward.activeSelf);
 		Assert.False(star.thing2Hide.activeSelf);
@@ -70,7 +59,7 @@ public class TraceTests : SceneTest
 		Assert.True(heart.gameObject.activeSelf);
 
 		Frames(1);
-		Trace(-1, 1);
+		Sweep(-1, 1, 0);
 		Assert.Equal(sprites[1], heart.thing2changeSprite.sprite);
 		Assert.False(heart.gameObject.activeSelf);
 		Assert.True(manager.thingActiveOnWin.activeSelf);

@@ -90,7 +90,7 @@ namespace UnityEngine
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		/// <summary>Sends OnEnable or OnDisable to the started behaviours whose activity changes.</summary>
+		/// <summary>Sends OnEnable or OnDisable to the awoken behaviours whose activity changes.</summary>
 		public void SetActive(bool value)
 		{
 			if (active == value)
