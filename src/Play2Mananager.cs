@@ -13,9 +13,10 @@ public class Play2Mananager : MonoBehaviour {
 	private bool isDone;
 	public GameObject thing2ActiveOnWin;
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		isDone = false;
-		// Cleared on scene start so a flag left from an earlier scene does not count.
+		// Cleared on scene start, before any Start, so a flag left from an earlier scene does not count
+		// and a MaySay starting with this scene does.
 		myStaticBool = false;
 	}
 	public bool useStaticValue;

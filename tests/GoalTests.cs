@@ -58,4 +58,14 @@ public class GoalTests : SceneTest
 		Frames(2);
 		Assert.True(win.activeSelf);
 	}
+
+	[Fact]
+	public void AMaySayStartingWithTheSceneCountsWhicheverStartsFirst()
+	{
+		Make("dryer", 2, 2).AddComponent<MaySay>();
+		GameObject win = Make("win", 0, 0);
+		Goal(win, new GameObject[0], new Play2Mananager.ACTIONTYPE[0]);
+		Frames(2);
+		Assert.True(win.activeSelf);
+	}
 }
