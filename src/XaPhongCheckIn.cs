@@ -34,6 +34,15 @@ public class XaPhongCheckIn : MonoBehaviour {
 		isPlaySound=false;
 	}
 
+	void OnDestroy()
+	{
+		// A piece that goes before its sound is over would take the pending reset with it.
+		if(IsInvoking("ResetSound"))
+		{
+			ResetSound();
+		}
+	}
+
 	public void Kill()
 	{
 		InvokeRepeating("Killer",0.1f,0.1f);

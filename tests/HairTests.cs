@@ -160,6 +160,13 @@ public class HairTests : SceneTest
 		Assert.True(foam[1] == null);
 		Seconds(4.5f);
 		Assert.True(foam[0] == null);
+
+		// A piece that plays the sound and goes at once leaves the sound free for the next one.
+		Box("foam", 3, 0, 0.2f, true, hair).AddComponent<XaPhongCheckIn>().mySound = slap;
+		Seconds(0.6f);
+		Box("foam", 0, 0, 0.2f, true, hair).AddComponent<XaPhongCheckIn>().mySound = slap;
+		Frames(1);
+		Assert.NotNull(Object.FindObjectOfType(typeof(AudioSource)));
 	}
 
 	[Fact]

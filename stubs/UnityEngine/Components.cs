@@ -114,7 +114,17 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+
+		/// <summary>As in Unity, a new source plays the clip at the point and goes when the clip is over.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject g = new GameObject("One shot audio");
+			g.transform.position = position;
+			AudioSource source = g.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Object.Destroy(g, clip.length);
+		}
 	}
 
 	public class ParticleSystem : Component

@@ -148,6 +148,11 @@ namespace UnityEngine
 				timers.Add(t);
 		}
 
+		internal static bool Invoking(MonoBehaviour b, string method)
+		{
+			return timers.Any(t => t.behaviour == b && t.method == method);
+		}
+
 		static void RunTimers()
 		{
 			foreach (Timer t in timers.ToList())

@@ -260,6 +260,8 @@ namespace UnityEngine
 			Host.Schedule(this, methodName, null, time, repeatRate);
 		}
 
+		public bool IsInvoking(string methodName) { return Host.Invoking(this, methodName); }
+
 		/// <summary>Runs to the first yield now; the rest resumes on later frames.</summary>
 		public void StartCoroutine(IEnumerator routine)
 		{
