@@ -20,8 +20,7 @@ public class ButtonChangeSprite : MonoBehaviour {
 		myTarget.sprite=myS;
 		// The collider is replaced so its shape matches the new sprite.
 		Destroy(myTarget.gameObject.collider2D);
-		myTarget.gameObject.AddComponent<BoxCollider2D>();
-		myTarget.collider2D.isTrigger = true;
+		myTarget.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
 		foreach(GameObject g in myDialogs)
 		{
 			g.SetActive(false);

@@ -115,9 +115,10 @@ namespace UnityEngine
 			return GetComponents<T>().FirstOrDefault();
 		}
 
+		/// <summary>As in Unity, a component whose Destroy is pending is still found until the frame ends.</summary>
 		public T[] GetComponents<T>() where T : Component
 		{
-			return components.OfType<T>().Where(c => !c.dying).ToArray();
+			return components.OfType<T>().ToArray();
 		}
 
 		/// <summary>The component wakes on the next frame, after its fields are set, as an inspector would.</summary>
