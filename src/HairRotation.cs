@@ -14,11 +14,11 @@ public class HairRotation : MonoBehaviour {
 		// is.
 		if(myWind.transform.position.x>transform.position.x)
 		{
-			transform.rotation = Quaternion.Euler(Vector3.one);
+			transform.rotation = Quaternion.Euler(Vector3.zero);
 		}
 		else
 		{
-			transform.rotation = Quaternion.Euler(new Vector3(1,-1,1));			
+			transform.rotation = Quaternion.Euler(new Vector3(0,180,0));			
 		}
 	}
 }

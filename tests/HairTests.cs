@@ -218,10 +218,10 @@ public class HairTests : SceneTest
 		HairRotation hair = Make("hair", 0, 0).AddComponent<HairRotation>();
 		hair.myWind = Make("dryer", 2, 0);
 		Frames(2);
-		Assert.Equal(new Vector3(1, 1, 1), hair.transform.eulerAngles);
+		Assert.Equal(Vector3.zero, hair.transform.eulerAngles);
 		hair.myWind.transform.position = new Vector3(-2, 0, 0);
 		Frames(1);
-		Assert.Equal(new Vector3(1, 359, 1), hair.transform.eulerAngles);
+		Assert.Equal(new Vector3(0, 180, 0), hair.transform.eulerAngles);
 	}
 
 	[Fact]
