@@ -326,12 +326,13 @@ public abstract class CanEraseable : MonoBehaviour {
 		return Mathf.Clamp01(Mathf.Pow(360.0f, -Mathf.Pow(distance / inRadius, 2.5f) - 0.01f));
 	}
 	/// <summary>
-	/// Closest point on the segment, clamped to its ends; when start equals end the direction
-	/// divides by zero.
+	/// Closest point on the segment, clamped to its ends; a segment of no length gives its start.
 	/// </summary>
 	private static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point)
 	{
 		Vector2 fullDirection = lineEnd - lineStart;
+		if(fullDirection.sqrMagnitude == 0)
+			return lineStart;
 		Vector2 lineDirection = Normalize(fullDirection);
 		float closestPoint = (Vector2.Dot(point - lineStart, lineDirection) / Vector2.Dot(lineDirection, lineDirection));
 		return lineStart + (Mathf.Clamp(closestPoint, 0.0f, fullDirection.magnitude) * lineDirection);
