@@ -38,7 +38,7 @@ public class makeWhenTouchTag : MonoBehaviour {
 			// Drops destroyed pieces so the count reflects what still exists.
 			for(int i = 0 ; i < myLimitChecker.Count ; i++ ){
 				if(myLimitChecker[i] == null){
-					myLimitChecker.RemoveAt(i);	
+					myLimitChecker.RemoveAt(i--);	
 				}
 			}
 			
