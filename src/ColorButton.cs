@@ -21,7 +21,7 @@ public class ColorButton : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Lowercase: Unity does not call this on a click.
+	/// Lowercase: Unity does not call this on a click; SwipeGroupButton sends it on a tap.
 	/// </summary>
 	void onMouseDown()
 	{
