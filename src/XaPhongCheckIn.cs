@@ -36,7 +36,7 @@ public class XaPhongCheckIn : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		// A piece that goes before its sound is over would take the pending reset with it.
+		// The pending reset goes with a piece destroyed before its sound is over, so it frees the sound here.
 		if(IsInvoking("ResetSound"))
 		{
 			ResetSound();
