@@ -168,30 +168,27 @@ public abstract class CanEraseable : MonoBehaviour {
 
 		
 
-			float squaredRadius = R;
-			// cx/dx are rows (y) and cy/dy columns (x); the box is the stroke bounds widened by R
-			// and clamped to the texture.
-			int cx = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - squaredRadius, 0.0f, eraseTex.height);
-			int cy = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - squaredRadius, 0.0f, eraseTex.width);
-			float dx = Mathf.Clamp(Mathf.Max(from.y, to.y) + squaredRadius, 0.0f, eraseTex.height);
-			float dy = Mathf.Clamp(Mathf.Max(from.x, to.x) + squaredRadius, 0.0f, eraseTex.width);
-			int w = (int)(dy - cy);
-			int h = (int)(dx - cx);
+			// The box is the stroke bounds widened by R and clamped to the texture.
+			int y0 = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - R, 0.0f, eraseTex.height);
+			int x0 = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - R, 0.0f, eraseTex.width);
+			float y1 = Mathf.Clamp(Mathf.Max(from.y, to.y) + R, 0.0f, eraseTex.height);
+			float x1 = Mathf.Clamp(Mathf.Max(from.x, to.x) + R, 0.0f, eraseTex.width);
+			int w = (int)(x1 - x0);
+			int h = (int)(y1 - y0);
 
-			// Despite the name, R is used as a plain radius here; the test is against (R+1)
-			// squared, e.g. R 30 gives 961.
-			float squaredRadious2 = (R+1)*(R+1);
+			// The test is against (R+1) squared, e.g. R 30 gives 961.
+			float squaredRadius = (R+1)*(R+1);
 
-			Color[] cs = eraseTex.GetPixels(cy, cx, w, h);
+			Color[] cs = eraseTex.GetPixels(x0, y0, w, h);
 			// Aliases cs when clearing; painting reads the same box from coverTex instead.
 			Color[] mycs = cs;
 			if(canFill){
-				mycs = coverTex.GetPixels(cy,cx,w,h);
+				mycs = coverTex.GetPixels(x0,y0,w,h);
 			}
 
 			Color transparent = new Color(0f,0f,0f,0.002f);
 
-			Vector2 lower = new Vector2(cy, cx);
+			Vector2 lower = new Vector2(x0, y0);
 			for (int i = 0; i < h; ++i)
 			{
 				for (int j = 0; j < w; ++j)
@@ -202,7 +199,7 @@ public abstract class CanEraseable : MonoBehaviour {
 					Vector2 pixelCenter = location + new Vector2(0.5f, 0.5f);
 				
 					float dsqr = (pixelCenter - NearestPointStrict(from, to, pixelCenter)).sqrMagnitude;
-					if (dsqr > squaredRadious2)
+					if (dsqr > squaredRadius)
 					{
 					
 						continue;
@@ -232,7 +229,7 @@ public abstract class CanEraseable : MonoBehaviour {
 				
 				}
 			}	
-			eraseTex.SetPixels(cy, cx, w, h, cs);
+			eraseTex.SetPixels(x0, y0, w, h, cs);
 			
 			eraseTex.Apply();
 			
