@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class ClearnDustAddIn : MonoBehaviour {
 
-	int temp;
+	int doneCount;
 	public int numOfDust = 1;
 
 	// Use this for initialization
 	void Start () {
-		temp = 0;
+		doneCount = 0;
 	}
 	
 	// Update is called once per frame
@@ -19,9 +19,9 @@ public class ClearnDustAddIn : MonoBehaviour {
 	/// Counts calls; returns true from the numOfDust-th call onward, so 1 means the first call.
 	/// </summary>
 	public bool canDel(){
-		temp++;
+		doneCount++;
 		
-		if (temp< numOfDust) {
+		if (doneCount< numOfDust) {
 			return 	false;		
 		}
 		return true;

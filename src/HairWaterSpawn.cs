@@ -80,11 +80,11 @@ public class HairWaterSpawn : MonoBehaviour {
 		mySR.sprite = currentS;
 	}
 	public Sprite[] spriteWinds;
-	private int temp = 0;
+	private int windCount = 0;
 	public void UpdateWindSprite()
 	{
-		temp++;
+		windCount++;
 		// Alternates between the first two wind sprites on each call; needs at least two entries.
-		mySR.sprite = spriteWinds[temp%2];
+		mySR.sprite = spriteWinds[windCount%2];
 	}
 }

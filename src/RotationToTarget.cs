@@ -16,12 +16,12 @@ public class RotationToTarget : MonoBehaviour {
 	private bool isDone;
 	public float speed = 100f;
 	private Vector3 startRo;
-	private GameObject temp;
+	private GameObject myParent;
 	// Use this for initialization
 	void Start () {
 		startRo = transform.eulerAngles;
 		WinEffect.SetActive(false);
-		temp = gameObject.transform.parent.gameObject;
+		myParent = transform.parent.gameObject;
 	}
 	
 	// Update is called once per frame
@@ -80,7 +80,7 @@ public class RotationToTarget : MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(swipeSound,Vector3.zero);
 		}
-		iTween.MoveTo(temp,iTween.Hash("position",temp.transform.position+new Vector3(5,0,0),"delay",1));
+		iTween.MoveTo(myParent,iTween.Hash("position",myParent.transform.position+new Vector3(5,0,0),"delay",1));
 		Invoke("DisableObject",3);
 		foreach(GameObject go in nextThings2Del)
 		{
@@ -90,9 +90,9 @@ public class RotationToTarget : MonoBehaviour {
 
 	void DisableObject()
 	{
-		if(temp!=null)
+		if(myParent!=null)
 		{
-			temp.SetActive(false);
+			myParent.SetActive(false);
 		}
 		// The next tools unlock only once the parent has been hidden.
 		foreach(ItemMakeup it in nextButtons1)

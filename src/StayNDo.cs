@@ -3,14 +3,14 @@ using UnityEngine;
 public class StayNDo : MonoBehaviour {
 	public Collider2D myTarget;
 	public int time2Active;
-	private int tempOfTime = 100;
+	private int timeLeft = 100;
 	private bool isDone;
 	public bool activeThings;
 	public GameObject[] thing2Actives;
 	// Use this for initialization
 	void Start () {
 		// Counts physics steps touching the target; the action fires after more than time2Active.
-		tempOfTime = time2Active;
+		timeLeft = time2Active;
 	}
 	
 	// Update is called once per frame
@@ -24,8 +24,8 @@ public class StayNDo : MonoBehaviour {
 			return;
 		if(myTarget.Equals(other))
 		{
-			tempOfTime--;
-			if(tempOfTime<0)
+			timeLeft--;
+			if(timeLeft<0)
 			{
 				isDone = true;
 				doAction();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class checkClearnDoneNNext : MonoBehaviour {
 
-	int tempNum ;
+	int doneCount ;
 	bool isshow ;
 
 
@@ -36,8 +36,8 @@ public class checkClearnDoneNNext : MonoBehaviour {
 			return;	
 		}
 
-		tempNum++;
-		if (tempNum < numOfDust) {
+		doneCount++;
+		if (doneCount < numOfDust) {
 			return;
 			
 		}
