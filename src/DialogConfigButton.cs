@@ -45,15 +45,15 @@ public class DialogConfigButton : MonoBehaviour {
 				}
 				break;
 			case Action.rotaionR:
-				Vector3 curRoate1 = DialogConfig.currentGameobject.transform.eulerAngles;
-				curRoate1 += new Vector3(0,0,10);
+				Vector3 anglesR = DialogConfig.currentGameobject.transform.eulerAngles;
+				anglesR += new Vector3(0,0,10);
 				// Rotation steps by 10 degrees on z, rebuilt from euler angles.
-				DialogConfig.currentGameobject.transform.rotation = Quaternion.Euler(curRoate1);
+				DialogConfig.currentGameobject.transform.rotation = Quaternion.Euler(anglesR);
 				break;
 			case Action.rotationL:
-				Vector3 curRoate2 = DialogConfig.currentGameobject.transform.eulerAngles;
-				curRoate2 -= new Vector3(0,0,10);
-				DialogConfig.currentGameobject.transform.rotation = Quaternion.Euler(curRoate2);
+				Vector3 anglesL = DialogConfig.currentGameobject.transform.eulerAngles;
+				anglesL -= new Vector3(0,0,10);
+				DialogConfig.currentGameobject.transform.rotation = Quaternion.Euler(anglesL);
 				break;
 			case Action.exit:
 				// Exit hides this button's parent, which is expected to be the dialog.

@@ -6,7 +6,7 @@ using UnityEngine;
 public class RotationEffect : MonoBehaviour {
 
 	public bool playOnClick ;
-	Vector3 startRotaion;
+	Vector3 startRotation;
 	public Vector3 targetRotation ;
 
 	public float time ;
