@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Detects a bottle placed as a child and then removed: removal (child count back to 0) turns
+/// on the water and resets each drop to full opacity.
+/// </summary>
 public class HairWaterSpawn : MonoBehaviour {
-	/// <summary>
-	/// Detects a bottle placed as a child and then removed: removal (child count back to 0) turns
-	/// on the water and resets each drop to full opacity.
-	/// </summary>
 	int traiTocTime = 50;
 	private bool HadBot;
 	public GameObject maySay;
