@@ -46,7 +46,7 @@ public class DrawnThing : MonoBehaviour {
 		}
 		// Checkpoints are matched in name order, so sibling names set the tracing sequence; a
 		// child with no 2D collider is not a checkpoint and becomes the reward object.
-		checkers = (from p in checkers orderby p.name select p).ToList<Collider2D>();
+		checkers = (from p in checkers orderby p.name select p).ToList();
 		if(thing2Show!=null)
 		{
 			thing2Show.SetActive(false);

@@ -20,7 +20,7 @@ public class ItemMakeupOnScreen : MonoBehaviour {
 	{
 		Vector3 tempPos = myDialog.transform.position;
 		// Places the dialog 0.5 units below the tapped item, keeping its x.
-		tempPos.y = this.transform.position.y-0.5f;
+		tempPos.y = transform.position.y-0.5f;
 		myDialog.transform.position = tempPos;
 		myDialog.SetActive(true);
 	}
