@@ -9,7 +9,7 @@ public class BinhXit : MonoBehaviour {
 	public GameObject[] thing2Actives;
 	public GameObject myHint;
 	public GameObject[] things2Hide;
-	private Vector3 startPosTemp;
+	private Vector3 myStartPos;
 	/// <summary>
 	/// Counts physics steps spent touching the stop target; the effect fires after more than 100.
 	/// </summary>
@@ -20,14 +20,14 @@ public class BinhXit : MonoBehaviour {
 		myActiveThing.SetActive(false);
 		startPos = myActiveThing.transform.position;
 		myHint.SetActive(false);
-		startPosTemp = transform.position;
+		myStartPos = transform.position;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// The hint appears only after the spray has been moved from its starting spot, and hides
 		// once done.
-		if(transform.position!=startPosTemp)
+		if(transform.position!=myStartPos)
 		{
 			if(!isDone)
 			{

@@ -39,13 +39,13 @@ public class nextScene : MonoBehaviour {
 		if (nameLever != null) {
 			if(soundOnClick!=null)
 				AudioSource.PlayClipAtPoint(soundOnClick,transform.position);
-			SpriteRenderer temp = GetComponent<SpriteRenderer>();
+			SpriteRenderer mySr = GetComponent<SpriteRenderer>();
 			// Lifts the button and children 10 sorting steps above the rest while it pulses.
-			temp.sortingOrder = temp.sortingOrder + 10;
+			mySr.sortingOrder = mySr.sortingOrder + 10;
 			foreach(Transform child in transform){
-				SpriteRenderer tempt = child.GetComponent<SpriteRenderer>();
-				if(tempt!=null)
-					tempt.sortingOrder += 10;
+				SpriteRenderer childSr = child.GetComponent<SpriteRenderer>();
+				if(childSr!=null)
+					childSr.sortingOrder += 10;
 			}
 
 			StartCoroutine (LoadLever());
